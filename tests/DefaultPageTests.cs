@@ -43,8 +43,9 @@ namespace TestWebApplication.Tests
         {
             string page = await Client.GetStringAsync("");
             page = await PostBack(page, "txtEmpId", "2", "btnEmployee", "Find name");
-            Assert.NotEmpty(NameInGrid(page, "2"));
-            Assert.Contains("<span id=\"lblEmpName\">" + NameInGrid(page, "2") + "</span>", page);
+            string name = NameInGrid(page, "2");
+            Assert.NotEmpty(name);
+            Assert.Contains("<span id=\"lblEmpName\">" + name + "</span>", page);
             page = await PostBack(page, "txtEmpId", "99", "btnEmployee", "Find name");
             Assert.Contains("<span id=\"lblEmpName\"></span>", page);
         }
