@@ -3,7 +3,8 @@
 # With a command (bash start.sh dotnet test tests) it runs that command once the page answers, then stops the site.
 set -e
 cd "$(dirname "$0")"
-dpkg -s mariadb-server mono-fastcgi-server4 nginx-light >/dev/null 2>&1 || { apt-get update; DEBIAN_FRONTEND=noninteractive apt-get install -y mariadb-server mono-fastcgi-server4 nginx-light; }
+packages="mariadb-server mono-fastcgi-server4 nginx-light"
+dpkg -s $packages >/dev/null 2>&1 || { apt-get update; DEBIAN_FRONTEND=noninteractive apt-get install -y $packages; }
 service mariadb start
 mysql -e "CREATE DATABASE IF NOT EXISTS backend; CREATE USER IF NOT EXISTS backend@localhost IDENTIFIED BY 'backend'; GRANT ALL ON backend.* TO backend@localhost"
 mysql backend < schema.sql
