@@ -23,8 +23,7 @@ namespace TestWebApplication
         protected void BindData()
         {
 
-            // Any failure in loading or binding is swallowed, leaving the grid unbound or holding
-            // its previous data.
+            // Any failure in loading or binding is passed on, so the page shows an error.
             try
             {
                 DataSet ds = new DataSet();
@@ -34,7 +33,7 @@ namespace TestWebApplication
             }
             catch
             {
-
+                throw;
             }
         }
         protected void BindData1()
@@ -109,15 +108,14 @@ namespace TestWebApplication
                 // reaches the query as a string value.
                 objParam[0].Value = txtEmpId.Text;
                 objScalar = Website.Data.DataAccess.ExecuteScalar(CommandType.Text, "Select Emp_Name from employee where Id =?EmpId", objParam);
-                // A null result from ExecuteScalar casts to a null string and clears the label; a
-                // non-string result throws and the catch leaves the label unchanged.
-                lblEmpName.Text = (string)objScalar;
+                // No row or a database null clears the label.
+                lblEmpName.Text = Convert.ToString(objScalar);
                 
 
             }
             catch
             {
-
+                throw;
             }
         }
 
@@ -149,7 +147,7 @@ namespace TestWebApplication
             }
             catch
             {
-
+                throw;
             }
         }
     }

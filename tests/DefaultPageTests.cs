@@ -22,6 +22,7 @@ namespace TestWebApplication.Tests
                 form.Add(KeyValuePair.Create(fields[i], fields[i + 1]));
             }
             HttpResponseMessage response = await Client.PostAsync("Default.aspx", new FormUrlEncodedContent(form));
+            response.EnsureSuccessStatusCode();
             return await response.Content.ReadAsStringAsync();
         }
 
@@ -51,7 +52,7 @@ namespace TestWebApplication.Tests
         }
 
         [Fact]
-        public async Task UpdateShowsTheNewNameAtOnceAndAnEmptyNameChangesNothing()
+        public async Task UpdateShowsTheNewNameAtOnceAnEmptyNameChangesNothingAndAFailureIsShown()
         {
             string name = "Name" + DateTime.Now.Ticks;
             string page = await Client.GetStringAsync("");
@@ -59,6 +60,7 @@ namespace TestWebApplication.Tests
             Assert.Equal(name, NameInGrid(page, "3"));
             page = await PostBack(page, "txtEId", "3", "txtEName", "", "btnUpdate", "Update");
             Assert.Equal(name, NameInGrid(page, "3"));
+            await Assert.ThrowsAsync<HttpRequestException>(() => PostBack(page, "txtEId", "3", "txtEName", new string('x', 60), "btnUpdate", "Update"));
         }
     }
 }
